@@ -6,7 +6,6 @@ using Weinrechnerlel.Models;
 
 namespace Weinrechnerlel
 {
-    [XamlFilePath("Startpage.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Startpage : ContentPage
     {

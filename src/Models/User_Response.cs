@@ -1,0 +1,7 @@
+namespace Weinrechnerlel.Models
+{
+    public class User_Response
+    {
+        public string id { get; set; }
+    }
+}
