@@ -2,16 +2,14 @@
 // prints the page on top, then taps the buttons named in the arguments in order.
 using Xamarin.Forms;
 using Weinrechnerlel;
-using Weinrechnerlel.Stubs;
+using static Weinrechnerlel.Stubs.PlatformStub;
 
-PlatformStub.Init("Properties.txt");
+Init("Properties.txt");
 var app = new App();
-Page Top() => app.MainPage.Navigation.ModalStack.LastOrDefault() ?? app.MainPage;
-IEnumerable<Element> Walk(Element e) => e.LogicalChildren.SelectMany(Walk).Prepend(e);
 
 void Print()
 {
-    foreach (var e in Walk(Top()))
+    foreach (var e in Walk(Top(app)))
         if (e is Page || e is Label || e is Button)
             Console.WriteLine(e switch { Page p => $"== {p.GetType().Name} {p.Title}", Label l => l.Text, _ => "[" + ((Button)e).Text + "]" });
 }
@@ -19,9 +17,9 @@ void Print()
 Print();
 foreach (var name in args)
 {
-    var button = Walk(Top()).OfType<Button>().FirstOrDefault(b => b.Text == name);
+    var button = Walk(Top(app)).OfType<Button>().FirstOrDefault(b => b.Text == name);
     Console.WriteLine(button == null ? $"-- no button [{name}] here" : $"-- tap [{name}]");
     if (button == null) continue;
-    PlatformStub.Tap(button);
+    Tap(button);
     Print();
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Xamarin.Forms platform (Android, iOS), which cannot be built or run here.
 // Init does what Forms.Init does on a device; Application.Properties are kept in a text file, key=value a line.
-// Tap does a renderer's part: it clicks buttons and waits (bounded) until their async handlers are done.
+// Top, Walk and Tap do a renderer's part: the page on top, the elements it holds, and clicks on buttons
+// that wait (bounded) until their async handlers are done.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,6 +27,10 @@ namespace Weinrechnerlel.Stubs
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(stub);
             DependencyService.RegisterSingleton<IDeserializer>(stub);
         }
+
+        public static Page Top(Application app) => app.MainPage.Navigation.ModalStack.LastOrDefault() ?? app.MainPage;
+
+        public static IEnumerable<Element> Walk(Element e) => new[] { e }.Concat(e.LogicalChildren.SelectMany(Walk));
 
         public static void Tap(params Button[] buttons)
         {

@@ -1,7 +1,7 @@
 using Xamarin.Forms;
 using Xunit;
 using Weinrechnerlel;
-using Weinrechnerlel.Stubs;
+using static Weinrechnerlel.Stubs.PlatformStub;
 
 // One class: the app and the stand-in are static, so these run one after another.
 public class AppTests
@@ -11,12 +11,10 @@ public class AppTests
     App Start(string stored = null)
     {
         if (stored != null) File.WriteAllText(file, "Zst=" + stored);
-        PlatformStub.Init(file);
+        Init(file);
         return new App();
     }
 
-    static Page Top(App app) => app.MainPage.Navigation.ModalStack.LastOrDefault() ?? app.MainPage;
-    static IEnumerable<Element> Walk(Element e) => e.LogicalChildren.SelectMany(Walk).Prepend(e);
     static Button Button(Element e, string text) => Walk(e).OfType<Button>().Single(b => b.Text == text);
     static string[] Labels(Element e) => Walk(e).OfType<Label>().Select(l => l.Text).ToArray();
 
@@ -36,7 +34,7 @@ public class AppTests
     public void LosShowsTermsUnlessAccepted(string stored, Type shown)
     {
         var app = Start(stored);
-        PlatformStub.Tap(Button(app.MainPage, "Los"));
+        Tap(Button(app.MainPage, "Los"));
         Assert.IsType(shown, Top(app));
     }
 
@@ -45,7 +43,7 @@ public class AppTests
     {
         var app = Start();
         var los = Button(app.MainPage, "Los");
-        PlatformStub.Tap(los, los);
+        Tap(los, los);
         Assert.Single(app.MainPage.Navigation.ModalStack);
     }
 
@@ -53,14 +51,14 @@ public class AppTests
     public void AkzeptierenStoresTrueAndOpensMainPageWithImpressum()
     {
         var app = Start();
-        PlatformStub.Tap(Button(app.MainPage, "Los"));
-        PlatformStub.Tap(Button(Top(app), "Akzeptieren"));
+        Tap(Button(app.MainPage, "Los"));
+        Tap(Button(Top(app), "Akzeptieren"));
         Assert.Equal("Zst=true", File.ReadAllText(file).Trim());
         var main = Assert.IsType<MasterDetailPage1>(Top(app));
 
         var detail = main.Detail;
         main.IsPresented = true;
-        PlatformStub.Tap(Button(main.Master, "Impressum"));
+        Tap(Button(main.Master, "Impressum"));
         Assert.False(main.IsPresented);
         Assert.NotSame(detail, main.Detail);
         var imprint = Assert.IsType<Impressum>(((NavigationPage)main.Detail).CurrentPage);
@@ -68,7 +66,7 @@ public class AppTests
         Assert.Equal("Version 2.01", Labels(imprint)[8]);
 
         app = Start();
-        PlatformStub.Tap(Button(app.MainPage, "Los"));
+        Tap(Button(app.MainPage, "Los"));
         Assert.IsType<MasterDetailPage1>(Top(app));
     }
 
@@ -76,8 +74,8 @@ public class AppTests
     public void AblehnenStoresFalseAndReturnsToStart()
     {
         var app = Start();
-        PlatformStub.Tap(Button(app.MainPage, "Los"));
-        PlatformStub.Tap(Button(Top(app), "Ablehnen"));
+        Tap(Button(app.MainPage, "Los"));
+        Tap(Button(Top(app), "Ablehnen"));
         Assert.Equal("Zst=false", File.ReadAllText(file).Trim());
         Assert.IsType<Startpage>(Top(app));
     }
