@@ -27,27 +27,27 @@ namespace Weinrechnerlel
                 los.IsVisible = false;
                 await Task.Run(() =>
                 {
-                var kk = "false";
+                var zstWert = "false";
                 // A missing key counts as not accepted.
                 if (Xamarin.Forms.Application.Current.Properties.ContainsKey("Zst"))
                 {  // gibt es in Properties den Schlüssel?
-                    kk = Convert.ToString(Xamarin.Forms.Application.Current.Properties["Zst"]); 
+                    zstWert = Convert.ToString(Xamarin.Forms.Application.Current.Properties["Zst"]); 
                 }
                 else
                 {
-                    kk = "false";
+                    zstWert = "false";
                 }
 
                      
 
 
-                    if (kk=="false")
+                    if (zstWert=="false")
                         zst = 0;
-                    if (kk == "false")
+                    if (zstWert == "false")
                         zst = 0;
                     // Only the exact string "true" counts as accepted; any other stored value
                     // shows the terms again.
-                    if (kk == "true")
+                    if (zstWert == "true")
                         zst = 1;
                 });
 
